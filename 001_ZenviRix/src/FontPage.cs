@@ -1,0 +1,18 @@
+namespace ZenviRix
+{
+    /// <summary>
+    /// One texture page that belongs to a bitmap font.
+    /// </summary>
+    public class FontPage
+    {
+        /// <summary>
+        /// Gets or sets the page id.
+        /// </summary>
+        public int ID { get; set; }
+
+        /// <summary>
+        /// Gets or sets texture file name.
+        /// </summary>
+        public string File { get; set; }
+    }
+}

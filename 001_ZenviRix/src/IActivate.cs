@@ -1,0 +1,10 @@
+namespace ZenviRix
+{
+    /// <summary>
+    /// Something that can be switched on.
+    /// </summary>
+    public interface IActivate
+    {
+        void Activate();
+    }
+}
