@@ -1,0 +1,9 @@
+namespace ZenviRix
+{
+    /// <summary>
+    /// The information that pertains to the font file and texture.
+    /// </summary>
+    public class FontCommon
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace ZenviRix
+{
+    /// <summary>
+    /// The information that pertains to the font itself.
+    /// </summary>
+    public class FontInfo
+    {
+    }
+}

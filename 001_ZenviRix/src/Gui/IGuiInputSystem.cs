@@ -1,0 +1,9 @@
+namespace ZenviRix.Gui
+{
+    /// <summary>
+    /// The backend hook for input, which the GUI keeps for its controls.
+    /// </summary>
+    public interface IGuiInputSystem
+    {
+    }
+}
