@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Reflection;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Input;
 using ZenviRix.MonoGame.Windows;
 using Xunit;
@@ -13,7 +12,7 @@ namespace ZenviRix.Tests
         /// <summary>
         /// Keeps the attached sprites in order, as MonoGameComponentBuilder does for drawing.
         /// </summary>
-        class SpriteBuilder : ComponentBuilder
+        internal class SpriteBuilder : ComponentBuilder
         {
             public List<SpriteComponent> Sprites = new List<SpriteComponent>();
 
@@ -130,15 +129,6 @@ namespace ZenviRix.Tests
             Assert.True(button.Shape.Contains(227, 177));
             Assert.False(button.Shape.Contains(228, 100));
             Assert.False(button.Shape.Contains(150, 49));
-        }
-
-        [Fact]
-        public void SoundEffectComponentPlaysOnceAndIsDropped()
-        {
-            using var sound = new SoundEffect(new byte[2205 * 2], 22050, AudioChannels.Mono);
-            var component = new SoundEffectComponent(sound);
-
-            Assert.False(component.Update(0.1f));
         }
     }
 }

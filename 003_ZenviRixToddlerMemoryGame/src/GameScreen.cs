@@ -128,6 +128,9 @@ namespace ZenviRix.ToddlerMemoryGame
 
 		void OnMatch ()
 		{
+			// The pair is taken now, since another match may be made before the delay ends.
+			ICard firstCard = _memoryGame.FirstCard;
+			ICard secondCard = _memoryGame.SecondCard;
 			// Waits 0.4 s so the flip animation finishes before the ding and highlight.
 			_componentBuilder.Attach<DelayedAction> (new DelayedAction (
 				() =>
@@ -135,8 +138,8 @@ namespace ZenviRix.ToddlerMemoryGame
 					_componentBuilder.Attach<SoundEffectComponent> (
 						new SoundEffectComponent (
 						_resourceManager.GetSoundEffect ("Ding.wav")));
-					_memoryGame.FirstCard.IsMatched = true;
-					_memoryGame.SecondCard.IsMatched = true;
+					firstCard.IsMatched = true;
+					secondCard.IsMatched = true;
 				}
 				, 0.4f));
 		}
