@@ -1,3 +1,5 @@
+using System.Xml.Serialization;
+
 namespace ZenviRix
 {
     /// <summary>
@@ -5,20 +7,28 @@ namespace ZenviRix
     /// </summary>
     public class FontChar
     {
+        [XmlAttribute("id")]
         public int ID { get; set; }
 
+        [XmlAttribute("x")]
         public int X { get; set; }
 
+        [XmlAttribute("y")]
         public int Y { get; set; }
 
+        [XmlAttribute("width")]
         public int Width { get; set; }
 
+        [XmlAttribute("height")]
         public int Height { get; set; }
 
+        [XmlAttribute("xoffset")]
         public int XOffset { get; set; }
 
+        [XmlAttribute("yoffset")]
         public int YOffset { get; set; }
 
+        [XmlAttribute("xadvance")]
         public int XAdvance { get; set; }
     }
 }

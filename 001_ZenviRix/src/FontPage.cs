@@ -1,3 +1,5 @@
+using System.Xml.Serialization;
+
 namespace ZenviRix
 {
     /// <summary>
@@ -8,11 +10,13 @@ namespace ZenviRix
         /// <summary>
         /// Gets or sets the page id.
         /// </summary>
+        [XmlAttribute("id")]
         public int ID { get; set; }
 
         /// <summary>
         /// Gets or sets texture file name.
         /// </summary>
+        [XmlAttribute("file")]
         public string File { get; set; }
     }
 }
