@@ -84,6 +84,7 @@ namespace ZenviRix.Tests
             Assert.False(animation.Update(1.5f));
             Assert.Equal(end, animation.CurrentValue);
             Assert.False(animation.IsPlaying);
+            Assert.False(new FloatAnimation(end, end, 0).Update(0.5f));
         }
 
         [Fact]

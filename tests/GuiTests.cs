@@ -31,6 +31,7 @@ namespace ZenviRix.Tests
         class Recorder : GuiRenderSystem
         {
             public List<string> Calls = new List<string>();
+            public int Width = 200;
 
             public Recorder(IGuiContentSystem contentSystem)
                 : base(contentSystem, "Font.xml", "Font.png")
@@ -39,7 +40,7 @@ namespace ZenviRix.Tests
 
             public override int ScreenWidth
             {
-                get { return 200; }
+                get { return Width; }
             }
 
             public override int ScreenHeight
@@ -67,6 +68,15 @@ namespace ZenviRix.Tests
         {
             public override void CreateControls()
             {
+            }
+        }
+
+        class Bar : DockPanel
+        {
+            public override void Measure(IGuiTextureRegionManager textureRegionManager, int width, int height)
+            {
+                Width = 60;
+                Height = 30;
             }
         }
 
@@ -107,6 +117,9 @@ namespace ZenviRix.Tests
             stack.Children.Add(new Button("Ok"));
             stack.Children.Add(new TextBlock { Text = "i" });
             first.Children.Add(stack);
+            var bar = new Bar { HorizontalAlignment = HorizontalAlignment.Right, VerticalAlignment = VerticalAlignment.Bottom };
+            bar.Children.Add(new Button("Ok"));
+            first.Children.Add(bar);
             var second = new TestScreen();
             var clicked = new Button("Ok");
             second.Children.Add(clicked);
@@ -114,8 +127,10 @@ namespace ZenviRix.Tests
             clicked.Click += (sender, e) => clicks++;
 
             gui.CreateScreen(first);
-            gui.CreateScreen(second);
             gui.Update(0);
+            gui.Draw(0);
+            recorder.Width = 100;
+            gui.CreateScreen(second);
             gui.Draw(0);
             gui.Update(0);
             gui.Update(0);
@@ -126,8 +141,9 @@ namespace ZenviRix.Tests
             Assert.Null(gui.GetTextureRegion("Missing"));
             Assert.Equal(new[]
             {
-                "begin", " Ok 80,40 40x20", " Ok 160,80 40x20", " Ok 0,0 200x100", " Ok 0,0 40x20", "Font.png i 0,23 3x11", "end",
-                "begin", " Ok 0,0 40x20", "end"
+                "begin", "Gui.png Ok 80,40 40x20", "Gui.png Ok 160,80 40x20", "Gui.png Ok 0,0 200x100", "Gui.png Ok 0,0 40x20", "Font.png i 0,23 3x11", "Gui.png Ok 140,70 40x20", "end",
+                "begin", "Gui.png Ok 30,40 40x20", "Gui.png Ok 60,80 40x20", "Gui.png Ok 0,0 100x100", "Gui.png Ok 0,0 40x20", "Font.png i 0,23 3x11", "Gui.png Ok 40,70 40x20", "end",
+                "begin", "Gui.png Ok 0,0 40x20", "end"
             }, recorder.Calls);
             Assert.Equal(1, clicks);
         }

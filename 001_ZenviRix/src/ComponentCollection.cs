@@ -57,9 +57,11 @@ namespace ZenviRix
 
         public bool Remove(CraftworkComponent component)
         {
-            // The event fires even when the component is not in the list and Remove then returns
-            // false.
-            RaiseEventHandler(ComponentRemoved, component);
+            // The event fires only for a component in the list, while it is still there.
+            if (_list.Contains(component))
+            {
+                RaiseEventHandler(ComponentRemoved, component);
+            }
 
             return _list.Remove(component);
         }

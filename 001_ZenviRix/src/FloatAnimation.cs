@@ -27,7 +27,7 @@ namespace ZenviRix
 			TotalSeconds = totalSeconds;
 			
 			// The rate per second, so going from 0 to 1 over 2 seconds gives 0.5, and zero seconds
-			// gives infinity or NaN.
+			// gives infinity or NaN, which Update then does not use.
 			Increment = (EndValue - StartValue) / TotalSeconds;
 			
 			// Playing starts at once, with no separate start call.
@@ -78,8 +78,9 @@ namespace ZenviRix
         /// <param name="deltaTime">Delta time.</param>
 		public bool Update(float deltaTime)
 		{
-			// A step past the end is clamped below, so the final value is always exactly EndValue.
-			CurrentValue += Increment * deltaTime;
+			// A step past the end is clamped below, so the final value is always exactly EndValue; an
+			// animation of zero seconds goes to it at once.
+			CurrentValue = TotalSeconds > 0 ? CurrentValue + Increment * deltaTime : EndValue;
 
 			// The direction of travel decides which comparison finishes the animation, because a
 			// falling animation crosses its end from above.
@@ -93,8 +94,8 @@ namespace ZenviRix
 			}
 			else
 			{
-				// When start equals end the increment is 0 and this branch ends at once, or NaN if
-				// the time was also zero.
+				// When start equals end the increment is 0, or NaN if the time was also zero, and this
+				// branch ends at once.
 				if (CurrentValue >= EndValue)
 				{
 					CurrentValue = EndValue;

@@ -12,6 +12,8 @@ namespace ZenviRix.Gui
         private IGuiInputSystem _inputSystem;
         private IGuiContentSystem _contentSystem;
         private Dictionary<string, TextureRegion> _textureRegionDictionary = new Dictionary<string, TextureRegion>();
+        // The texture of the atlas loaded last, which the screens' regions are drawn from.
+        private string _texture;
 
         private ScreenManager _screenManager = new ScreenManager();
 
@@ -27,6 +29,7 @@ namespace ZenviRix.Gui
             // The texture is loaded before its regions are indexed, so regions never refer to a
             // texture the content system has not seen.
             _contentSystem.LoadTexture(textureAtlas.Texture);
+            _texture = textureAtlas.Texture;
 
             foreach (TextureRegion item in textureAtlas.Regions)
             {
@@ -55,8 +58,8 @@ namespace ZenviRix.Gui
             screen.Height = _renderSystem.ScreenHeight;
 
             _screenManager.Register(screen);
-            // Every queued screen is laid out again, not just the new one, each time a screen is
-            // created.
+            // The current screen and every queued one are laid out again, not just the new one, each
+            // time a screen is created.
             _screenManager.UpdateLayout(this, _renderSystem.ScreenWidth, _renderSystem.ScreenHeight);
         }
 
@@ -70,7 +73,7 @@ namespace ZenviRix.Gui
         public void Draw(float deltaTime)
         {
            _renderSystem.BeginBatch();
-            _screenManager.Render(null, this, _renderSystem);
+            _screenManager.Render(_texture, this, _renderSystem);
             _renderSystem.EndBatch();
         }
     }

@@ -9,7 +9,7 @@ namespace ZenviRix.Gui
 
         public GuiRenderSystem(IGuiContentSystem contentSystem, string font, string fontTexture)
         {
-            System.IO.Stream stream = contentSystem.LoadStream(font);
+            using System.IO.Stream stream = contentSystem.LoadStream(font);
             // Both the stream and the font file come straight from the loader, and neither is
             // checked for null here.
             var file = FontLoader.Load(stream);

@@ -27,20 +27,20 @@ namespace ZenviRix.Gui
 
             foreach (Control child in Children)
             {
-                if (child is Panel)
-                {
-                    var panel = child as Panel;
-                    // Nested panels get the full available size, not this panel's space less what
-                    // its earlier children use.
-                    panel.UpdateLayout(textureRegionManager, width, height);
-                }
-
-                // Measure runs after the nested panel's own layout, so a panel child is sized
+                // Measure runs before the nested panel's own layout, so a panel child is sized
                 // twice.
                 child.Measure(textureRegionManager, width, height);
 
                 SetHorizontalAlignment(child);
                 SetVerticalAlignment(child);
+
+                if (child is Panel)
+                {
+                    var panel = child as Panel;
+                    // Nested panels are laid out once aligned, and get the full available size,
+                    // not this panel's space less what its earlier children use.
+                    panel.UpdateLayout(textureRegionManager, width, height);
+                }
             }
 
             // LayoutChildren runs last and may overwrite the positions set by alignment, as

@@ -22,8 +22,12 @@ namespace ZenviRix.Gui
 
         public void UpdateLayout(IGuiTextureRegionManager textureRegionManager, int width, int height)
         {
-            // Only screens still waiting in the queue are laid out, so the current screen is not
-            // laid out again.
+            // The current screen is laid out with the waiting ones, so it takes a new size too.
+            if (_currentScreen != null)
+            {
+                _currentScreen.UpdateLayout(textureRegionManager, width, height);
+            }
+
             foreach (Screen screen in _screenQueue)
             {
                 screen.UpdateLayout(textureRegionManager, width, height);
