@@ -74,6 +74,9 @@ namespace ZenviRix.Tests
 
             game.Restart();
             Assert.All(game.Cards, card => Assert.Equal(CardFacing.FaceDown, card.Facing));
+            game.FlipCard(0);
+            game.Restart();
+            Assert.Equal(FlipState.FirstCard, game.FlipCard(0));
         }
 
         [Fact]

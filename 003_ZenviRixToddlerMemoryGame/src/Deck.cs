@@ -63,11 +63,11 @@ namespace ZenviRix.ToddlerMemoryGame
 		
 		void Shuffle <T> (IList<T> list)
 		{
-			// Swaps each slot with a random slot anywhere in the list.
+			// Swaps each slot with a random slot at or after it, so every order is as likely.
 			for (int index = 0; index < list.Count; index++)
 			{
 				T t = list [index];
-				int r = _random.Next (list.Count);
+				int r = _random.Next (index, list.Count);
 				list [index] = list [r];
 				list [r] = t;
 			}

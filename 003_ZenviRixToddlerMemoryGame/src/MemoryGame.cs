@@ -50,6 +50,8 @@ namespace ZenviRix.ToddlerMemoryGame
 			}
 
 			MatchCount = 0;
+			_firstCard = null;
+			_secondCard = null;
 		}
 
 		public ICard FirstCard { get; private set; }
