@@ -30,13 +30,12 @@ namespace ZenviRix.MonoGame.Windows
 		}
 
 		/// <summary>
-		/// Atlases are read as XML from the content root each call and not cached; the stream is
-		/// never closed here.
+		/// Atlases are read as XML from the content root each call and not cached.
 		/// </summary>
 		public TextureAtlas GetTextureAtlas(string name)
 		{
 			var path = Path.Combine(_contentManager.RootDirectory, name);
-			var stream = TitleContainer.OpenStream(path);
+			using var stream = TitleContainer.OpenStream(path);
 			var serializer = new XmlSerializer(typeof(TextureAtlas));
 			var textureAtlas = (TextureAtlas)serializer.Deserialize(stream);
 			return textureAtlas;
