@@ -53,7 +53,6 @@ namespace ZenviRix.ToddlerMemoryGame
 			// Takes fewer pairs than asked for if the atlas has fewer faces than cardCount/2.
 			foreach (TextureRegion region in regions.Take (_cardCount / 2))
 			{
-				SpriteComponent sprite = new SpriteComponent (_texture, region);
 				_cardList.Add (new Card (_resourceManager, _texture, region, backCardRegion));
 				_cardList.Add (new Card (_resourceManager, _texture, region, backCardRegion));
 			}
