@@ -37,8 +37,7 @@ namespace ZenviRix.MonoGame.Windows
 			var path = Path.Combine(_contentManager.RootDirectory, name);
 			using var stream = TitleContainer.OpenStream(path);
 			var serializer = new XmlSerializer(typeof(TextureAtlas));
-			var textureAtlas = (TextureAtlas)serializer.Deserialize(stream);
-			return textureAtlas;
+			return (TextureAtlas)serializer.Deserialize(stream);
 		}
 
 		/// <summary>

@@ -71,7 +71,7 @@ namespace ZenviRix.ToddlerMemoryGame
 					}
 					_currentScreen = value;
 
-					MonoGameComponentBuilder builder = new ZenviRix.MonoGame.Windows.MonoGameComponentBuilder (_graphicsDeviceManager);
+					MonoGameComponentBuilder builder = new MonoGameComponentBuilder (_graphicsDeviceManager);
 					_engine.ComponentBuilders.Add (builder);
 					// Runs after the builder is added to the engine, so whatever the screen
 					// attaches while loading is live from the next frame.
@@ -113,8 +113,8 @@ namespace ZenviRix.ToddlerMemoryGame
 		{
 			// The ratio of the real viewport to the native size, e.g. a 1280x720 viewport gives
 			// 1.6 by 1.5; click listeners and drawing both use it.
-			ScaleX = (float)GraphicsDevice.Viewport.Width / (float)_nativeWidth;
-			ScaleY = (float)GraphicsDevice.Viewport.Height / (float)_nativeHeight;
+			ScaleX = (float)GraphicsDevice.Viewport.Width / _nativeWidth;
+			ScaleY = (float)GraphicsDevice.Viewport.Height / _nativeHeight;
 
 			_engine = new CraftworkEngine ();
 			_componentBuilder = new MonoGameComponentBuilder (_graphicsDeviceManager);
